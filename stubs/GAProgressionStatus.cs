@@ -1,5 +1,4 @@
 // Stand-in for the GameAnalytics SDK's progression status.
-namespace GameAnalyticsSDK
-{
-    public enum GAProgressionStatus { Undefined, Start, Complete, Fail }
-}
+namespace GameAnalyticsSDK;
+
+public enum GAProgressionStatus { Undefined, Start, Complete, Fail }

@@ -57,4 +57,6 @@ public abstract class SceneTests
     }
 
     protected static GameManager.GameState State => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
+
+    protected static SoundManager Sound => SingeltonBase<SoundManager>.Instance;
 }

@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine.AsyncOperation: a scene load, done the frame after it starts.
-namespace UnityEngine
-{
-    public class AsyncOperation
-    {
-        readonly int frame = Time.frameCount;
+namespace UnityEngine;
 
-        public bool isDone => Time.frameCount > frame;
-    }
+public class AsyncOperation
+{
+    readonly int frame = Time.frameCount;
+
+    public bool isDone => Time.frameCount > frame;
 }

@@ -1,14 +1,13 @@
 // Stand-in for UnityEngine.AudioSource: no sound is heard here; Play marks it playing.
-namespace UnityEngine
-{
-    public class AudioSource : Behaviour
-    {
-        public bool mute;
-        public bool isPlaying;
+namespace UnityEngine;
 
-        public void Play()
-        {
-            isPlaying = true;
-        }
+public class AudioSource : Behaviour
+{
+    public bool mute;
+    public bool isPlaying;
+
+    public void Play()
+    {
+        isPlaying = true;
     }
 }

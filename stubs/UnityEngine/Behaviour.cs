@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine.Behaviour: a component that can be switched off.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Behaviour : Component
 {
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
+    public bool enabled = true;
 }

@@ -1,21 +1,20 @@
 // Stand-in for UnityEngine.Color: red, green, blue and alpha from 0 to 1.
-namespace UnityEngine
+namespace UnityEngine;
+
+public struct Color
 {
-    public struct Color
+    public float r, g, b, a;
+
+    public Color(float r, float g, float b, float a = 1)
     {
-        public float r, g, b, a;
+        this.r = r;
+        this.g = g;
+        this.b = b;
+        this.a = a;
+    }
 
-        public Color(float r, float g, float b, float a = 1)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public override string ToString()
-        {
-            return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
+    public override string ToString()
+    {
+        return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
     }
 }

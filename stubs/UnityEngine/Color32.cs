@@ -1,21 +1,20 @@
 // Stand-in for UnityEngine.Color32: a colour in bytes from 0 to 255.
-namespace UnityEngine
+namespace UnityEngine;
+
+public struct Color32
 {
-    public struct Color32
+    public byte r, g, b, a;
+
+    public Color32(byte r, byte g, byte b, byte a)
     {
-        public byte r, g, b, a;
+        this.r = r;
+        this.g = g;
+        this.b = b;
+        this.a = a;
+    }
 
-        public Color32(byte r, byte g, byte b, byte a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public static implicit operator Color(Color32 c)
-        {
-            return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-        }
+    public static implicit operator Color(Color32 c)
+    {
+        return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
     }
 }

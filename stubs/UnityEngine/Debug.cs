@@ -1,11 +1,10 @@
 // Stand-in for UnityEngine.Debug: the log is the console.
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Debug
 {
-    public static class Debug
+    public static void Log(object message)
     {
-        public static void Log(object message)
-        {
-            System.Console.WriteLine(message);
-        }
+        System.Console.WriteLine(message);
     }
 }

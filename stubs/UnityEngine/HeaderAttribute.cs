@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine.HeaderAttribute: a heading over fields in the engine's editor; nothing here.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class HeaderAttribute : System.Attribute
 {
-    public class HeaderAttribute : System.Attribute
+    public HeaderAttribute(string header)
     {
-        public HeaderAttribute(string header)
-        {
-        }
     }
 }

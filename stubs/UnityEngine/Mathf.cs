@@ -1,11 +1,10 @@
 // Stand-in for UnityEngine.Mathf: the one function the scripts use.
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Mathf
 {
-    public static class Mathf
+    public static float Floor(float f)
     {
-        public static float Floor(float f)
-        {
-            return (float)System.Math.Floor(f);
-        }
+        return (float)System.Math.Floor(f);
     }
 }

@@ -6,105 +6,104 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class PlayerLoop
 {
-    public static class PlayerLoop
+    const float frameTime = 1f / 32;
+    internal static readonly List<GameObject> objects = new();
+    internal static readonly List<(MonoBehaviour owner, IEnumerator routine, Func<bool> ready)> routines = new();
+    internal static readonly List<(MonoBehaviour owner, string method, float time)> invokes = new();
+    internal static readonly List<Object> destroying = new();
+
+    /// <summary>Runs the frames that fill the given seconds, at least one.</summary>
+    public static void Run(float seconds)
     {
-        const float frameTime = 1f / 32;
-        internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<(MonoBehaviour owner, IEnumerator routine, Func<bool> ready)> routines = new List<(MonoBehaviour, IEnumerator, Func<bool>)>();
-        internal static readonly List<(MonoBehaviour owner, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
-        internal static readonly List<Object> destroying = new List<Object>();
-
-        /// <summary>Runs the frames that fill the given seconds, at least one.</summary>
-        public static void Run(float seconds)
+        for (float run = 0; run == 0 || run < seconds; run += frameTime)
         {
-            for (float run = 0; run == 0 || run < seconds; run += frameTime)
-            {
-                Frame();
-            }
+            Frame();
         }
+    }
 
-        /// <summary>Forgets the scene, as loading another would, and sets time back to normal speed.</summary>
-        public static void Clear()
+    /// <summary>Forgets the scene, as loading another would, and sets time back to normal speed.</summary>
+    public static void Clear()
+    {
+        objects.Clear();
+        routines.Clear();
+        invokes.Clear();
+        destroying.Clear();
+        Time.timeScale = 1;
+    }
+
+    static void Frame()
+    {
+        Time.frameCount++;
+        Time.deltaTime = frameTime * Time.timeScale;
+        Time.time += Time.deltaTime;
+        foreach (MonoBehaviour behaviour in Running().Where(b => !b.started))
         {
-            objects.Clear();
-            routines.Clear();
-            invokes.Clear();
-            destroying.Clear();
-            Time.timeScale = 1;
+            behaviour.started = true;
+            behaviour.Call("Start", null);
         }
-
-        static void Frame()
+        foreach (MonoBehaviour behaviour in Running())
         {
-            Time.frameCount++;
-            Time.deltaTime = frameTime * Time.timeScale;
-            Time.time += Time.deltaTime;
-            foreach (MonoBehaviour behaviour in Running().Where(b => !b.started))
-            {
-                behaviour.started = true;
-                behaviour.Call("Start", null);
-            }
-            foreach (MonoBehaviour behaviour in Running())
-            {
-                behaviour.Call("Update", null);
-            }
-            foreach (var waiting in routines.Where(r => r.ready()).ToArray())
-            {
-                routines.Remove(waiting);
-                Step(waiting.owner, waiting.routine);
-            }
-            foreach (var due in invokes.Where(i => i.time <= Time.time).ToArray())
-            {
-                invokes.Remove(due);
-                due.owner.Call(due.method, null);
-            }
-            foreach (MonoBehaviour behaviour in Running())
-            {
-                behaviour.Call("LateUpdate", null);
-            }
-            foreach (GameObject gameObject in destroying.ToArray())
-            {
-                Remove(gameObject);
-            }
-            destroying.Clear();
+            behaviour.Call("Update", null);
         }
-
-        static MonoBehaviour[] Running()
+        foreach (var waiting in routines.Where(r => r.ready()).ToArray())
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
+            routines.Remove(waiting);
+            Step(waiting.owner, waiting.routine);
         }
-
-        /// <summary>Runs the routine to its next yield, then waits for the next frame, the scaled seconds or the load it yielded.</summary>
-        internal static void Step(MonoBehaviour owner, IEnumerator routine)
+        foreach (var due in invokes.Where(i => i.time <= Time.time).ToArray())
         {
-            if (!routine.MoveNext())
-            {
-                return;
-            }
-            int frame = Time.frameCount;
-            float until = Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0);
-            AsyncOperation operation = routine.Current as AsyncOperation;
-            routines.Add((owner, routine, () => Time.frameCount > frame && Time.time >= until && (operation == null || operation.isDone)));
+            invokes.Remove(due);
+            due.owner.Call(due.method, null);
         }
-
-        static void Remove(GameObject gameObject)
+        foreach (MonoBehaviour behaviour in Running())
         {
-            gameObject.destroyed = true;
-            objects.Remove(gameObject);
-            foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour>())
+            behaviour.Call("LateUpdate", null);
+        }
+        foreach (GameObject gameObject in destroying.ToArray())
+        {
+            Remove(gameObject);
+        }
+        destroying.Clear();
+    }
+
+    static MonoBehaviour[] Running()
+    {
+        return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
+    }
+
+    /// <summary>Runs the routine to its next yield, then waits for the next frame, the scaled seconds or the load it yielded.</summary>
+    internal static void Step(MonoBehaviour owner, IEnumerator routine)
+    {
+        if (!routine.MoveNext())
+        {
+            return;
+        }
+        int frame = Time.frameCount;
+        float until = Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0);
+        AsyncOperation operation = routine.Current as AsyncOperation;
+        routines.Add((owner, routine, () => Time.frameCount > frame && Time.time >= until && (operation == null || operation.isDone)));
+    }
+
+    static void Remove(GameObject gameObject)
+    {
+        gameObject.destroyed = true;
+        objects.Remove(gameObject);
+        foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour>())
+        {
+            if (behaviour.awoken)
             {
-                if (behaviour.awoken)
-                {
-                    behaviour.Call("OnDestroy", null);
-                }
-                routines.RemoveAll(r => r.owner == behaviour);
-                invokes.RemoveAll(i => i.owner == behaviour);
+                behaviour.Call("OnDestroy", null);
             }
-            foreach (Transform child in gameObject.transform.children.ToArray())
-            {
-                Remove(child.gameObject);
-            }
+            routines.RemoveAll(r => r.owner == behaviour);
+            invokes.RemoveAll(i => i.owner == behaviour);
+        }
+        foreach (Transform child in gameObject.transform.children.ToArray())
+        {
+            Remove(child.gameObject);
         }
     }
 }

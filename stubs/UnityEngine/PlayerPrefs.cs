@@ -4,28 +4,27 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class PlayerPrefs
 {
-    public static class PlayerPrefs
+    const string file = "PlayerPrefs.txt";
+    static readonly Dictionary<string, int> values = File.Exists(file)
+        ? File.ReadAllLines(file).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
+        : new Dictionary<string, int>();
+
+    public static int GetInt(string key, int defaultValue)
     {
-        const string file = "PlayerPrefs.txt";
-        static readonly Dictionary<string, int> values = File.Exists(file)
-            ? File.ReadAllLines(file).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
-            : new Dictionary<string, int>();
+        return values.TryGetValue(key, out int value) ? value : defaultValue;
+    }
 
-        public static int GetInt(string key, int defaultValue)
-        {
-            return values.TryGetValue(key, out int value) ? value : defaultValue;
-        }
+    public static void SetInt(string key, int value)
+    {
+        values[key] = value;
+    }
 
-        public static void SetInt(string key, int value)
-        {
-            values[key] = value;
-        }
-
-        public static void Save()
-        {
-            File.WriteAllLines(file, values.Select(pair => pair.Key + "=" + pair.Value));
-        }
+    public static void Save()
+    {
+        File.WriteAllLines(file, values.Select(pair => pair.Key + "=" + pair.Value));
     }
 }

@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine.Resources: there are no loaded assets here to unload.
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Resources
 {
-    public static class Resources
+    public static void UnloadUnusedAssets()
     {
-        public static void UnloadUnusedAssets()
-        {
-        }
     }
 }

@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine.Rigidbody: no physics runs here; a kinematic body is held still.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Rigidbody : Component
 {
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-    }
+    public bool isKinematic;
 }
