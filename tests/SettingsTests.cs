@@ -29,6 +29,8 @@ public class SettingsTests : SceneTests
         Assert.True(!UserPrefs.isSound && Sound.music.mute && Settings.soundBtn.GetComponent<UIPlaySound>().enabled);
         Assert.Equal("of", Sprite(Settings.soundBtn));
         Assert.Equal(0, PlayerPrefs.GetInt("isSound", 1));
+        Do("SettingsMenu HideMenu");
+        Assert.False(Sound.click.isPlaying);
         Do("SettingsMenu ToggleSound");
         Assert.True(UserPrefs.isSound && !Sound.music.mute && !Settings.soundBtn.GetComponent<UIPlaySound>().enabled);
         Assert.Equal("on", Sprite(Settings.soundBtn));
