@@ -304,19 +304,18 @@ public class HUDMenuEventListner : MonoBehaviour
     }
 
     /// <summary>
-    /// HasFallen is cleared before onPressRespawn so that it also calls vm.Respawn.
+    /// HasFallen is cleared and GAMEPLAY set before onPressRespawn so that it also calls vm.Respawn.
     /// </summary>
     public void revive()
     {
         HasFallen = false;
+        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.GAMEPLAY);
         onPressRespawn(true);
 
         target.bikeSetting.bikeAnimationController.resetBike();
         enableRespawnButton(true);
 
         LevelColliderController.isLevelFinished = false;
-
-        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.GAMEPLAY);
 
         SingeltonBase<SubMenusManager>.Instance.EnableHud();
 

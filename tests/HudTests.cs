@@ -108,10 +108,12 @@ public class HudTests : SceneTests
         Hud.enableRespawnButton(false);
         LevelColliderController.isLevelFinished = true;
         Hud.gameObject.SetActive(false);
-        Do("HUD revive");
+        Do("SettingsMenu HideMenu", "HUD revive");
         Assert.True(Bike.transform.localPosition.x == 0 && rider.localPosition.y == 0 && !LevelColliderController.isLevelFinished);
         Assert.True(Hud.respawnButton.activeSelf && Shown(Hud));
         Assert.Equal(GameManager.GameState.GAMEPLAY, State);
+        Do("wait 1.5");
+        Assert.False(Held);
     }
 
     [Fact]
