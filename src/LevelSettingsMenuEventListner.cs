@@ -142,8 +142,7 @@ public class LevelSettingsMenuEventListner : MonoBehaviour
     /// </summary>
     public void InitializeControls()
     {
-        // For values 1 and 2 the steer sprite is left with whatever name it last had. Any other
-        // value changes no sprite.
+        // Any value other than 0, 1 and 2 changes no sprite.
         if (UserPrefs.accelerometerFactor == 0)
         {
             steerControl.GetComponentInChildren<UISprite>().spriteName = "steering-p";
@@ -152,11 +151,13 @@ public class LevelSettingsMenuEventListner : MonoBehaviour
         }
         else if (UserPrefs.accelerometerFactor == 1)
         {
+            steerControl.GetComponentInChildren<UISprite>().spriteName = "steering";
             tiltControl.GetComponentInChildren<UISprite>().spriteName = "2-s";
             touchControl.GetComponentInChildren<UISprite>().spriteName = "1";
         }
         else if (UserPrefs.accelerometerFactor == 2)
         {
+            steerControl.GetComponentInChildren<UISprite>().spriteName = "steering";
             touchControl.GetComponentInChildren<UISprite>().spriteName = "1-s";
             tiltControl.GetComponentInChildren<UISprite>().spriteName = "2";
         }
