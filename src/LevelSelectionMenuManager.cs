@@ -98,7 +98,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
         panels[currentPanel].SetActive(false);
 
         // This wraps around, so going left from panel 0 opens the last panel.
-        currentPanel = currentPanel == 0 ? currentPanel = panels.Length - 1 : currentPanel - 1;
+        currentPanel = currentPanel == 0 ? panels.Length - 1 : currentPanel - 1;
 
         panels[currentPanel].SetActive(true);
         panels[currentPanel].transform.localPosition = new Vector3(0, 0, 0);
@@ -115,7 +115,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
     {
         panels[currentPanel].SetActive(false);
 
-        currentPanel = currentPanel == panels.Length - 1 ? currentPanel = 0 : currentPanel + 1;
+        currentPanel = currentPanel == panels.Length - 1 ? 0 : currentPanel + 1;
 
         panels[currentPanel].SetActive(true);
         panels[currentPanel].transform.localPosition = new Vector3(0, 0, 0);
