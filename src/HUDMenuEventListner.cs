@@ -423,9 +423,9 @@ public class HUDMenuEventListner : MonoBehaviour
     /// The given value replaces the remaining time rather than adding to it, and addPhysics is
     /// applied to the bike again.
     /// </summary>
-    public void AddTime(float Time)
+    public void AddTime(float newTime)
     {
-        time = Time;
+        time = newTime;
         WheelControllerGenericNew.isLevelFinished = false;
         target.gameObject.GetComponent<WheelControllerGenericNew>().addPhysics();
     }
